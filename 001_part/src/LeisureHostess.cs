@@ -1,0 +1,190 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class LeisureHostess : MonoBehaviour {
+	
+	private int largeur ;
+	private int hauteur;
+	private int margeG;
+	private int margeH;
+	//tableau des écrans
+	private bool ecran;
+	private bool ecranExplic1;
+	private bool ecranExplic2;
+	private bool ecranExplic3;
+	private bool ecranExplic4;
+	private bool ecranTeleport;
+	
+	//pour dégager les recto verso sur la hotesse (à poser sur un objet externe)
+	private bool e1;
+	private bool e2;
+	
+	//audio
+	public AudioClip clickme;
+	public AudioClip bonjourVoyageur;
+	public AudioClip cEstTresSimple;
+	
+	//images
+	public Texture2D image1;
+	public Texture2D image2;
+	public Texture2D image3;
+	public Texture2D image4;
+	
+	
+	//position et teleportation
+	public Transform joueur;
+	public Transform destination1;
+	public Transform destination2;
+	private GameObject cam;
+		
+	public GameObject interro ;
+		
+	
+	//initialisation
+	public LeisureHostess () {
+		// The panel is 300 by 260 pixels with a 10-pixel margin. Buttons at (220, 220, 70, 30) end
+		// at 290 by 250, within the panel.
+		largeur = 300;
+		hauteur = 260;
+		margeG = 10;
+		margeH = 10;
+	}
+	
+	public void Start () {
+		// This holds the first object tagged MainCamera. The teleport coroutines play its
+		// animation, so they depend on Start having run first.
+		cam = GameObject.FindWithTag("MainCamera");
+	}
+	
+	/// <summary>
+	/// This fires only if the hostess has a collider. The greeting sound plays again and the
+	/// welcome screen opens on every click.
+	/// </summary>
+	public void OnMouseDown () {
+		audio.PlayOneShot (bonjourVoyageur);
+		ecran = true;
+	}
+	
+	
+	/// <summary>
+	/// The blocks are separate ifs, evaluated in order. When a button raises a flag, a block placed
+	/// lower down draws that screen in the same pass. interro is hidden while a screen is open and
+	/// reactivated by each closing button.
+	/// </summary>
+	public void OnGUI () {
+		if (ecran) {
+                        interro.active = false; //desactive l'interro avant de montrer l'ecran de dialogue
+			GUI.BeginGroup(new Rect(margeG, margeH, largeur, hauteur));
+			GUI.Box(new Rect(0, 0, largeur, hauteur),"Hotesse d'accueil");
+			// The label is 280 by 80 pixels, so this longer text wraps onto several lines above
+			// the first button at y = 120.
+			GUI.Label(new Rect(10, 20, 280, 80), "Bienvenue au 6eme niveau : l'espace de distraction. Vous y trouverez le shopping, la piscine, la boite de nuit, la salle des spectacles, des lieux de repos.");
+			if (GUI.Button (new Rect (40, 120, 220, 30), "Comment deplacer mon avatar ?")) {
+				audio.PlayOneShot(cEstTresSimple);
+				ecranExplic1 = true;
+				ecran = false;
+			}
+			if (GUI.Button (new Rect (40, 160, 220, 30), "Je voudrais me teleporter")) {
+				ecranTeleport = true;
+				ecran = false;
+			}
+			if (GUI.Button (new Rect (220, 220, 70, 30), "Au revoir")) {
+				ecran = false;
+				interro.active = true;
+			}
+			
+			
+			
+			GUI.EndGroup();  
+		} 
+		
+		// This is a four-page guide. Each "Suivant" sets the next flag, then clears the current
+		// one.
+		if (ecranExplic1 ) {
+			GUI.BeginGroup(new Rect(margeG, margeH, largeur, hauteur));
+			GUI.Box(new Rect(0, 0, largeur, hauteur), image1);
+			if (GUI.Button (new Rect (220, 220, 70, 30), "Suivant >>")) {
+				ecranExplic2 = true;
+				ecranExplic1 = false;
+			}
+			GUI.EndGroup();  
+		}	
+			
+		if (ecranExplic2) {
+			GUI.BeginGroup(new Rect(margeG, margeH, largeur, hauteur));
+			GUI.Box(new Rect(0, 0, largeur, hauteur),image2);
+			if (GUI.Button (new Rect (220, 220, 70, 30), "Suivant >>")) {
+				ecranExplic3 = true;
+				ecranExplic2 = false;
+			}
+			GUI.EndGroup();  
+		}	
+		if (ecranExplic3) {
+			GUI.BeginGroup(new Rect(margeG, margeH, largeur, hauteur));
+			GUI.Box(new Rect(0, 0, largeur, hauteur),image3);
+			if (GUI.Button (new Rect (220, 220, 70, 30), "Suivant >>")) {
+				ecranExplic4 = true;
+				ecranExplic3 = false;
+			}
+			GUI.EndGroup();  
+		}	
+		if (ecranExplic4) {
+			GUI.BeginGroup(new Rect(margeG, margeH, largeur, hauteur));
+			GUI.Box(new Rect(0, 0, largeur, hauteur),image4);
+			if (GUI.Button (new Rect (220, 220, 70, 30), "Merci !")) {
+				ecranExplic4 = false;
+				interro.active = true ;
+			}
+			GUI.EndGroup();  
+		}
+			
+			
+		if (ecranTeleport) {
+			GUI.BeginGroup(new Rect(margeG, margeH, largeur, hauteur));
+			GUI.Box(new Rect(0, 0, largeur, hauteur),"Hotesse d'accueil");
+			GUI.Label(new Rect(10, 20, 280, 20), "Tres bien, ou voulez-vous que je vous teleporte ?");
+			if (GUI.Button (new Rect (40, 60, 220, 30), "Le night club")) {
+				// The dialog is closed immediately. The coroutine moves the player one second
+				// later.
+				StartCoroutine (Teleport1());
+				ecranTeleport = false;
+				interro.active = true;
+			}
+			if (GUI.Button (new Rect (40, 100, 220, 30), "Le bar de la piscine")) {
+				StartCoroutine (Teleport2());
+				ecranTeleport = false;
+				interro.active = true;
+			}
+			if (GUI.Button (new Rect (220, 220, 70, 30), "Au revoir")) {
+				ecranTeleport = false;
+				interro.active = true ;
+			}
+			
+			
+			
+			GUI.EndGroup();  
+		}
+				
+	
+	}
+	/// <summary>
+	/// The camera animation starts. After one second of scaled time, the player goes to
+	/// destination1, the night club.
+	/// </summary>
+	public IEnumerator Teleport1 () {
+		cam.animation.Play();
+		yield return new WaitForSeconds(1);
+		joueur.transform.position = destination1.position;
+	}
+	
+	/// <summary>
+	/// This is identical, with destination2 for the pool bar.
+	/// </summary>
+	public IEnumerator Teleport2 () {
+		cam.animation.Play();
+		yield return new WaitForSeconds(1);
+		joueur.transform.position = destination2.position;
+	}
+	
+}

@@ -1,0 +1,16 @@
+using System;
+
+/// <summary>
+/// Holds no behaviour; adding it to an object changes nothing at runtime.
+/// </summary>
+[Serializable]
+public class LisezMoi : UnityEngine.MonoBehaviour
+{
+	public LisezMoi()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Unity stores these as integers from Idle = 0, so reordering alters saved values.
+/// </summary>
+[Serializable]
+public enum HeronStatus
+{
+	Idle,
+	Walking,
+	Running
+}
