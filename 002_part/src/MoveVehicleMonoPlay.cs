@@ -68,6 +68,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
             localPlayer.transform.rotation = this.transform.rotation;
             // je mets seatBusy a true
             seatBusy = true;
+            StaticSwitches.switchGUI = true;
             // jajoute le player la ou on peut trouver les anims
             anim06 = localPlayer.GetComponentInChildren<SimpleMove06_Anims>();
                     
@@ -112,6 +113,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
                     scrpt.maxDistance = maxCamDistanceOff;
                 }
                 seatBusy = false;
+                StaticSwitches.switchGUI = false;
                 if (anim06 != null) {
                     anim06.FlyIdle();
                 }
