@@ -151,9 +151,9 @@ namespace UnityEngine
                         break;
                 }
             }
-            catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentException || e is FormatException)
+            catch (Exception e)
             {
-                Print($"cannot read \"{line.Trim()}\"");
+                Print($"cannot do \"{line.Trim()}\": {e.Message}");
             }
             return true;
         }
