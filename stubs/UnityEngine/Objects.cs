@@ -18,7 +18,6 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        bool activeSelf = true;
 
         public string tag = "Untagged";
 
@@ -33,15 +32,11 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
 
-        public bool active
-        {
-            get => activeSelf;
-            set => activeSelf = value;
-        }
+        public bool active { get; set; } = true;
 
-        public void SetActive(bool value) => activeSelf = value;
+        public void SetActive(bool value) => active = value;
 
-        internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public T AddComponent<T>() where T : Component
         {
@@ -59,7 +54,7 @@ namespace UnityEngine
         {
             T found = GetComponent<T>();
             foreach (Transform child in transform)
-                if (found == null && child.gameObject.activeSelf)
+                if (found == null && child.gameObject.active)
                     found = child.gameObject.GetComponentInChildren<T>();
             return found;
         }
