@@ -91,6 +91,7 @@ public class HostessTests : SceneTest
         Assert.Equal("(0, 0, 0)", At("Player"));
         Do("wait 0.2");
         Assert.Equal(At(hostess + "Dest1"), At("Player"));
+        Assert.True(Find(hostess + "Interro").active);
 
         Do("click " + hostess, "press Je voudrais me teleporter", "press " + second, "wait 1.1");
         Assert.Equal(At(hostess + "Dest2"), At("Player"));

@@ -59,6 +59,10 @@ public class WorldTests : SceneTest
         Do("wait 0.2");
         Assert.Equal(0, audio.volume);
         Assert.False(audio.isPlaying);
+
+        Do($"enter {zone} Player", $"exit {zone} Player", "wait 1", $"enter {zone} Player", "wait " + beforeFadeOut, "wait 0.2");
+        Assert.True(audio.isPlaying);
+        Assert.Equal(1, audio.volume);
     }
 
     [Fact]

@@ -69,6 +69,7 @@ public class GardenHostess : MonoBehaviour {
 	public void OnMouseDown () {
 		audio.PlayOneShot (bonjourVoyageur);
 		ecran = true;
+		ecranExplic1 = ecranExplic2 = ecranExplic3 = ecranExplic4 = ecranTeleport = false;
 	}
 	
 	

@@ -62,6 +62,7 @@ public class HighDimensionsLevelGuide : MonoBehaviour
 		{
 				audio.PlayOneShot(bonjourVoyageur);
 				ecran = true;
+				ecranExplic1 = ecranExplic2 = ecranExplic3 = ecranExplic4 = ecranTeleport = false;
 		}
 		
 		public virtual void OnGUI()
@@ -139,6 +140,7 @@ public class HighDimensionsLevelGuide : MonoBehaviour
 					// immediately.
 					StartCoroutine(Teleport1());
 					ecranTeleport= false;
+					interro.active = true;
 				}
 				if (GUI.Button(new Rect(40, 100, 220, 30), "Etage du dessus")){
 					StartCoroutine(Teleport2());

@@ -52,6 +52,7 @@ public class HostessGuideCockpit : MonoBehaviour
 	{
    		audio.PlayOneShot(bonjourVoyageur);
 	   ecran = true;
+	   ecranExplic1 = ecranExplic2 = ecranExplic3 = ecranExplic4 = ecranTeleport = false;
 	}
 
 
@@ -161,6 +162,7 @@ if(ecranExplic4)
 			   // second later, so this panel disappears before the player moves.
 			   StartCoroutine(Teleport1());
 			   ecranTeleport = false;
+			   interro.active = true;
 
 			}
 

@@ -50,6 +50,7 @@ public class HostessGuideLofts : MonoBehaviour
 	{
    		audio.PlayOneShot(bonjourVoyageur);
 	   ecran = true;
+	   ecranExplic1 = ecranExplic2 = ecranExplic3 = ecranExplic4 = ecranTeleport = false;
 	}
 
 
@@ -158,6 +159,7 @@ if(ecranExplic4)
 			   // the coroutine.
 			   StartCoroutine(Teleport1());
 			   ecranTeleport = false;
+			   interro.active = true;
 
 			}
 

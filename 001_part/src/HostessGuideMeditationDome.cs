@@ -50,6 +50,7 @@ public class HostessGuideMeditationDome : MonoBehaviour
 	{
    		audio.PlayOneShot(bonjourVoyageur);
 	   ecran = true;
+	   ecranExplic1 = ecranExplic2 = ecranExplic3 = ecranExplic4 = ecranTeleport = false;
 	}
 
 
@@ -160,6 +161,7 @@ if(ecranExplic4)
 			   // Teleport1.
 			   StartCoroutine(Teleport1());
 			   ecranTeleport = false;
+			   interro.active = true;
 
 			}
 

@@ -64,6 +64,7 @@ public class ResidenceHostess : MonoBehaviour {
 	public void OnMouseDown () {
 		audio.PlayOneShot (bonjourVoyageur);
 		ecran = true;
+		ecranExplic1 = ecranExplic2 = ecranExplic3 = ecranExplic4 = ecranTeleport = false;
 	}
 	
 	

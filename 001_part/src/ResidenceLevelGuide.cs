@@ -62,6 +62,7 @@ public class ResidenceLevelGuide : MonoBehaviour
 		{
 				audio.PlayOneShot(bonjourVoyageur);
 				ecran = true;
+				ecranExplic1 = ecranExplic2 = ecranExplic3 = ecranExplic4 = ecranTeleport = false;
 		}
 		
 		public virtual void OnGUI()
@@ -137,6 +138,7 @@ public class ResidenceLevelGuide : MonoBehaviour
 					// while the move finishes a second later.
 					StartCoroutine(Teleport1());
 					ecranTeleport= false;
+					interro.active = true;
 				}
 				if (GUI.Button(new Rect(40, 100, 220, 30), "Le bar de la piscine")){
 					StartCoroutine(Teleport2());

@@ -7,6 +7,7 @@ using UnityEngine;
 public class TriggerAudio : MonoBehaviour
 {
     public AudioClip Music;
+    private bool dedans = false;
 
     public virtual void  Start ()
     {
@@ -19,6 +20,7 @@ public class TriggerAudio : MonoBehaviour
     /// </summary>
     public virtual IEnumerator  OnTriggerEnter (Collider other)
     {
+        dedans = true;
         audio.Play();
     
         animation.Play("FadeIn");
@@ -27,12 +29,14 @@ public class TriggerAudio : MonoBehaviour
     }
  
     /// <summary>
-    /// Pauses only after the 3.5 second FadeOut has been heard.
+    /// Pauses only after the 3.5 second FadeOut has been heard, and not if something entered again.
     /// </summary>
     public virtual IEnumerator  OnTriggerExit (Collider other)
     {
+        dedans = false;
         animation.Play("FadeOut");
         yield return new WaitForSeconds(3.5f);
+        if (dedans) yield break;
         audio.volume = 0;
         audio.Pause();
     }

@@ -7,6 +7,7 @@ using UnityEngine;
 public class TriggerMainAudio : MonoBehaviour
 {
     public AudioClip Music;
+    private bool dedans = false;
 
     public virtual void  Start ()
     {
@@ -19,6 +20,7 @@ public class TriggerMainAudio : MonoBehaviour
     /// </summary>
     public virtual IEnumerator  OnTriggerEnter (Collider other)
     {
+        dedans = true;
         audio.Play();
     
         animation.Play("FadeIn");
@@ -27,12 +29,15 @@ public class TriggerMainAudio : MonoBehaviour
     }
 
     /// <summary>
-    /// The fade-out waits 5 seconds, then sets volume 0 and pauses playback.
+    /// The fade-out waits 5 seconds, then, unless something entered again, sets volume 0 and pauses
+    /// playback.
     /// </summary>
     public virtual IEnumerator  OnTriggerExit (Collider other)
     {
+        dedans = false;
         animation.Play("FadeOut");
         yield return new WaitForSeconds(5f);
+        if (dedans) yield break;
         audio.volume = 0;
         audio.Pause();
     }

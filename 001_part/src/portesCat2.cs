@@ -9,6 +9,7 @@ using UnityEngine;
 public class Ouverture_Porte : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     /// <summary>
     /// Any collider entering opens the door, with no check on what it is. The same sound plays for
@@ -16,6 +17,7 @@ public class Ouverture_Porte : MonoBehaviour
     /// </summary>
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture");
         porte.audio.Play();
     }
@@ -26,6 +28,7 @@ public class Ouverture_Porte : MonoBehaviour
     /// </summary>
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture");
         porte.audio.Play();
     }
@@ -40,15 +43,18 @@ public class Ouverture_Porte : MonoBehaviour
 public class Ouverture_Porte01 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture01");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture01");
         porte.audio.Play();
     }
@@ -63,15 +69,18 @@ public class Ouverture_Porte01 : MonoBehaviour
 public class Ouverture_Porte02 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture02");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture02");
         porte.audio.Play();
     }
@@ -86,15 +95,18 @@ public class Ouverture_Porte02 : MonoBehaviour
 public class Ouverture_Porte03 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture03");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture03");
         porte.audio.Play();
     }
@@ -109,15 +121,18 @@ public class Ouverture_Porte03 : MonoBehaviour
 public class Ouverture_Porte04 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture04");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture04");
         porte.audio.Play();
     }
@@ -132,15 +147,18 @@ public class Ouverture_Porte04 : MonoBehaviour
 public class Ouverture_Porte05 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture05");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture05");
         porte.audio.Play();
     }
@@ -155,15 +173,18 @@ public class Ouverture_Porte05 : MonoBehaviour
 public class Ouverture_Porte06 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture06");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture06");
         porte.audio.Play();
     }
@@ -178,15 +199,18 @@ public class Ouverture_Porte06 : MonoBehaviour
 public class Ouverture_Porte07 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture07");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture07");
         porte.audio.Play();
     }
@@ -201,15 +225,18 @@ public class Ouverture_Porte07 : MonoBehaviour
 public class Ouverture_Porte08 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture08");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture08");
         porte.audio.Play();
     }
@@ -224,15 +251,18 @@ public class Ouverture_Porte08 : MonoBehaviour
 public class Ouverture_Porte09 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture09");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture09");
         porte.audio.Play();
     }
@@ -247,15 +277,18 @@ public class Ouverture_Porte09 : MonoBehaviour
 public class Ouverture_Porte10 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture10");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture10");
         porte.audio.Play();
     }
@@ -270,15 +303,18 @@ public class Ouverture_Porte10 : MonoBehaviour
 public class Ouverture_Porte11 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture11");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture11");
         porte.audio.Play();
     }
@@ -293,15 +329,18 @@ public class Ouverture_Porte11 : MonoBehaviour
 public class Ouverture_Porte12 : MonoBehaviour
 {
     public GameObject porte;
+    private int dedans = 0;
 
     public virtual void  OnTriggerEnter (Collider other)
     {
+        dedans++;
         porte.animation.Play("ouverture12");
         porte.audio.Play();
     }
     
     public virtual void  OnTriggerExit (Collider other)
     {
+        if (--dedans > 0) return;
         porte.animation.Play("fermeture12");
         porte.audio.Play();
     }
