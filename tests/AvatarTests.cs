@@ -42,6 +42,16 @@ public class AvatarTests : SceneTest
     }
 
     [Fact]
+    public void ShortHopsDoNotAddUpToSwitchGravityOff()
+    {
+        Do("wait", "hold joystick button 0", "wait 0.3", "release joystick button 0", "wait 1");
+        Do("hold joystick button 0", "wait 0.3");
+
+        Assert.Equal(10, move.gravity);
+        Assert.True(move.gravityField);
+    }
+
+    [Fact]
     public void XSitsInLotusOnTheGroundAndWalkingStandsUp()
     {
         Do("wait 0.1", "hold x", "wait");
@@ -77,6 +87,11 @@ public class AvatarTests : SceneTest
         Assert.Equal("(0, 0, 0)", At("Player"));
         Assert.True(Playing("RobotBody", "walk"));
         Assert.Equal("walk", Find("RobotBody").GetComponent<ServerLink>().lastAnimation);
+
+        Do("axis Vertical 0", "hold space", "wait 0.2", "release space");
+        Find("Robot").SetActive(false);
+        Do("wait 1");
+        Assert.DoesNotContain(Host.Log, line => line.Contains("error"));
     }
 
     [Fact]

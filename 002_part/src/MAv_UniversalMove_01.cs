@@ -3,8 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// Drives the local avatar, or the remote robot when StaticSwitches.LinkedToRobot is set. Update
-/// applies gravity and vertical speed, FixedUpdate reads input, moves the body and picks the
-/// animation.
+/// applies gravity and vertical speed and keeps the x press, FixedUpdate reads input, moves the body
+/// and picks the animation.
 /// </summary>
 public class MAv_UniversalMove_01 : MonoBehaviour {
     public float sensitivityX = 5F;
@@ -54,6 +54,7 @@ public class MAv_UniversalMove_01 : MonoBehaviour {
     public bool makingWayByArrows = false;
     public bool makingWayByMouse = false;
     private bool amISat = false;
+    private bool sitKey = false;
     private bool avatarTypeDone = false;
     private CharacterController controller;
     private SimpleMove06_Anims script_00;
@@ -110,6 +111,7 @@ public class MAv_UniversalMove_01 : MonoBehaviour {
         {
             CheckPlayerType();
         }
+        if (Input.GetKeyDown("x")) sitKey = true;
         // si je commande la bestiole telecommandee
 		if (StaticSwitches.LinkedToRobot == true) 
 				{
@@ -181,7 +183,7 @@ public class MAv_UniversalMove_01 : MonoBehaviour {
 		if (!enterKey) {
             // The x key seats the avatar in lotus only on the ground and when right shift is not
             // held. The same key also lowers altitude further down.
-            if (grounded && !amISat && Input.GetKeyDown("x") && !Input.GetKey("right shift")) {
+            if (grounded && !amISat && (sitKey || Input.GetKeyDown("x")) && !Input.GetKey("right shift")) {
                 externalAnims = false;
                 StartLotus();
                 amISat = true;
@@ -267,10 +269,11 @@ public class MAv_UniversalMove_01 : MonoBehaviour {
             }
 		    body.Rotate (0, Input.GetAxis ("Horizontal") * rotateSpeed, 0);
 
-            if (Input.GetKeyUp (KeyCode.Space))
+            if (!Input.GetKey (KeyCode.Space) && !Input.GetKey (KeyCode.JoystickButton0))
                 chrono = 0;
         
         }
+        sitKey = false;
 
         // Picks the animation only when not driving and not sitting. Ground movement plays walk or
         // run, airborne movement plays swim or fly, depending on the StaticSwitches flags.
@@ -412,7 +415,7 @@ void StartIdle () {
         if (!drivingRobot) {
             script_00 = GetComponentInChildren<SimpleMove06_Anims>();
         }
-        else{
+        else if (controlableRobot != null) {
 			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
         if (script_00) {
@@ -427,7 +430,7 @@ void StartWalk () {
         if (!drivingRobot) {
         script_00 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
-		else {
+		else if (controlableRobot != null) {
 			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
         if (script_00) {
@@ -455,7 +458,7 @@ void StartFly () {
        if (!drivingRobot) {
         script_00 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
-		else {
+		else if (controlableRobot != null) {
 			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
         if (script_00) {
@@ -471,14 +474,15 @@ void StartFlyIdle () {
             script_00 = GetComponentInChildren<SimpleMove06_Anims>();
         }
         else {
-			// If no robot is found, the else branch dereferences a null controlableRobot.
+			// If no robot is found, the avatar's own animations are used, as InitComponents falls
+			// back to this transform.
 			controlableRobot = GameObject.FindGameObjectWithTag("myRobot");
 						if (controlableRobot != null)
 						{
 								script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 						}
 						else {
-			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+			script_00 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
 		}
         if (script_00) {

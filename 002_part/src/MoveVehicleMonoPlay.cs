@@ -74,6 +74,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
                     
             // du coup, la personne faisant partie du global transform parent, on est bien infusÃ©s, les unes
             // dans les autres
+            vehicle = this.transform.root.gameObject;
             this.transform.root.parent = localPlayer.transform;
             // modifier le character controleur de notre player 
             controller.center = controllerCenter;
@@ -98,8 +99,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
         if (seatBusy) {
             if (GUI.Button(new Rect(Screen.width - 200, Screen.height - 50, 43, 43), "Off\nSeat"))
             {
-                // Only the object tagged "vehicle" is unparented. This matches the root parented
-                // at seating only when both are the same object.
+                // The root parented to the player at seating is unparented.
                 vehicle.transform.parent = null;
                 controller.center = controllerCenterOff;
                 if (mavUnivMove != null) {
