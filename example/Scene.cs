@@ -1,4 +1,4 @@
-// The example: a scene that holds every script of both folders, its fields wired, played by the Host
+// The example: a scene that holds every script, its fields wired, played by the Host
 // from typed commands. Art is a blank placeholder: clips and textures are named objects.
 using System;
 using UnityEngine;
