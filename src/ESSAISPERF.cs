@@ -3,10 +3,6 @@ using System;
 [Serializable]
 public class ESSAISPERF : UnityEngine.MonoBehaviour
 {
-	public ESSAISPERF()
-	{
-	}
-
 	public virtual void doInvisable()
 	{
 		this.setVisible(gameObject, false);
@@ -18,20 +14,17 @@ public class ESSAISPERF : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Toggles the renderers of all descendants but not go_parent_fp itself; objects stay active,
+	/// Toggles the renderers of all descendants but not parent itself; objects stay active,
 	/// so their scripts and colliders keep running.
 	/// </summary>
-	private void setVisible(UnityEngine.GameObject go_parent_fp, bool b_visible_fp)
+	private void setVisible(UnityEngine.GameObject parent, bool visible)
 	{
-		UnityEngine.GameObject go_tmp_lp = null;
-		System.Collections.IEnumerator enumerator = go_parent_fp.transform.GetEnumerator();
-		while (enumerator.MoveNext())
+		foreach (UnityEngine.Transform child in parent.transform)
 		{
-			go_tmp_lp = ((UnityEngine.Transform)enumerator.Current).gameObject;
-			this.setVisible(go_tmp_lp.gameObject, b_visible_fp);
-			if (go_tmp_lp.GetComponent<UnityEngine.Renderer>() != null)
+			this.setVisible(child.gameObject, visible);
+			if (child.GetComponent<UnityEngine.Renderer>() != null)
 			{
-				go_tmp_lp.GetComponent<UnityEngine.Renderer>().enabled = b_visible_fp;
+				child.GetComponent<UnityEngine.Renderer>().enabled = visible;
 			}
 		}
 	}

@@ -6,10 +6,6 @@ using System;
 [Serializable]
 public class LisezMoi : UnityEngine.MonoBehaviour
 {
-	public LisezMoi()
-	{
-	}
-
 	public virtual void Main()
 	{
 	}

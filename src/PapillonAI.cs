@@ -43,18 +43,13 @@ public class PapillonAI : UnityEngine.MonoBehaviour
 
 	private bool Porte2;
 
-	public PapillonAI()
-	{
-	}
-
 	/// <summary>
 	/// With both delay modes on, the waits run in turn: at the defaults it rests at 1 s and takes
 	/// off at 2 s.
 	/// </summary>
 	public virtual System.Collections.IEnumerator Start()
 	{
-		bool VRAI = true;
-		if (ModeDepartRetardateurSeRepose == VRAI)
+		if (ModeDepartRetardateurSeRepose)
 		{
 			yield return new UnityEngine.WaitForSeconds(AttenteEnSecondesAvantRepos);
 			Loop = false;
@@ -62,7 +57,7 @@ public class PapillonAI : UnityEngine.MonoBehaviour
 			EnVol = false;
 			CycleOK = true;
 		}
-		if (ModeDepartRetardateurEnvol == VRAI)
+		if (ModeDepartRetardateurEnvol)
 		{
 			yield return new UnityEngine.WaitForSeconds(AttenteEnSecondesAvantEnvol);
 			GetComponent<UnityEngine.Animation>().Play("Vole");
@@ -72,7 +67,7 @@ public class PapillonAI : UnityEngine.MonoBehaviour
 		}
 		// Reached only after any start delays, so the Vole speed change applies late when they are
 		// set.
-		if (AccelerateurRalentisseurAnimation == VRAI)
+		if (AccelerateurRalentisseurAnimation)
 		{
 			GetComponent<UnityEngine.Animation>()["Vole"].speed = VitesseAnimation;
 		}
@@ -83,8 +78,7 @@ public class PapillonAI : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
-		bool VRAI = true;
-		if (DetectionDePresenceEnvol == VRAI && CycleOK == VRAI)
+		if (DetectionDePresenceEnvol && CycleOK)
 		{
 			GetComponent<UnityEngine.Animation>().Play("Vole");
 			Loop = true;
@@ -99,8 +93,7 @@ public class PapillonAI : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay(UnityEngine.Collider other)
 	{
-		bool VRAI = true;
-		if (DetectionDePresenceEnvol == VRAI && CycleOK == VRAI)
+		if (DetectionDePresenceEnvol && CycleOK)
 		{
 			GetComponent<UnityEngine.Animation>().Play("Vole");
 			Loop = true;
@@ -111,32 +104,31 @@ public class PapillonAI : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool VRAI = true;
 		// EnVol2 and EnVol3 are cleared as each coroutine starts, so each runs once rather than
 		// every frame.
-		if (TempsDeVolApresDetection == VRAI && EnVol == VRAI && !CycleOK && EnVol2 == VRAI)
+		if (TempsDeVolApresDetection && EnVol && !CycleOK && EnVol2)
 		{
 			StartCoroutine(TempsAvantRepos1());
 		}
-		if (ModeCycle == VRAI && EnVol3 == VRAI)
+		if (ModeCycle && EnVol3)
 		{
 			StartCoroutine(Cycle());
 		}
 		// While Loop is set, Vole is replayed whenever it ends, keeping the flight continuous.
-		if (Loop == VRAI && EnVol == VRAI && !GetComponent<UnityEngine.Animation>().IsPlaying("Vole"))
+		if (Loop && EnVol && !GetComponent<UnityEngine.Animation>().IsPlaying("Vole"))
 		{
 			GetComponent<UnityEngine.Animation>().Play("Vole");
 		}
 		// After the flight time, landing waits until the current Vole clip has finished.
-		if (!Loop && EnVol == VRAI && Porte == VRAI && !GetComponent<UnityEngine.Animation>().IsPlaying("Vole"))
+		if (!Loop && EnVol && Porte && !GetComponent<UnityEngine.Animation>().IsPlaying("Vole"))
 		{
 			StartCoroutine(TempsAvantRepos2());
 		}
-		if (Loop == VRAI && !EnVol3 && !GetComponent<UnityEngine.Animation>().IsPlaying("Vole"))
+		if (Loop && !EnVol3 && !GetComponent<UnityEngine.Animation>().IsPlaying("Vole"))
 		{
 			GetComponent<UnityEngine.Animation>().Play("Vole");
 		}
-		if (!Loop && !EnVol3 && Porte2 == VRAI && !GetComponent<UnityEngine.Animation>().IsPlaying("Vole"))
+		if (!Loop && !EnVol3 && Porte2 && !GetComponent<UnityEngine.Animation>().IsPlaying("Vole"))
 		{
 			Cycle2();
 		}

@@ -25,11 +25,10 @@ public class PierreDeFoyer : MonoBehaviour {
         GUI.depth = guiDepth;
         GUI.skin = gSkin;
         GUI.contentColor = Color.blue;
-        string ltext = "Home";
         // While switchGUI is set, going home is refused and the alert asks the player to leave the
         // seat first.
         if (StaticSwitches.display) {
-            if (GUI.Button(new Rect(Screen.width - 50, Screen.height - 50, 47, 43), ltext)){
+            if (GUI.Button(new Rect(Screen.width - 50, Screen.height - 50, 47, 43), "Home")){
                 if (!StaticSwitches.switchGUI) {
                     StartCoroutine(GoHome());
                 } else {

@@ -5,10 +5,6 @@ public class SlideAdvancer : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.GameObject diapoNext;
 
-	public SlideAdvancer()
-	{
-	}
-
 	/// <summary>
 	/// Needs a collider to receive clicks; diapoNext must be assigned.
 	/// </summary>

@@ -3,10 +3,6 @@ using System;
 [Serializable]
 public class WaveScroller : UnityEngine.MonoBehaviour
 {
-	public WaveScroller()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -19,7 +15,7 @@ public class WaveScroller : UnityEngine.MonoBehaviour
 		// up to as much.
 		position.x = position.x + UnityEngine.Time.deltaTime * 0.1f * wcount *  UnityEngine.Random.value;
 		position.y = position.y - UnityEngine.Time.deltaTime * 0.1f * wcount * UnityEngine.Random.value;
-		GetComponent<UnityEngine.Renderer>().material.SetVector("_WaveAndDistance", new UnityEngine.Vector4(position.x, position.y, position.z, position.w));
+		GetComponent<UnityEngine.Renderer>().material.SetVector("_WaveAndDistance", position);
 	}
 
 	public virtual void Main()
