@@ -57,7 +57,7 @@ public class MAv_UniversalMove_01 : MonoBehaviour {
     private bool sitKey = false;
     private bool avatarTypeDone = false;
     private CharacterController controller;
-    private SimpleMove06_Anims script_00;
+    private SimpleMove06_Anims anim06;
     private GameObject controlableVessel;
 	private GameObject controlableRobot;
     private Transform body;    
@@ -413,13 +413,13 @@ void StartIdle () {
     if (humanoid) {
         JustWait (0.01f);
         if (!drivingRobot) {
-            script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+            anim06 = GetComponentInChildren<SimpleMove06_Anims>();
         }
         else if (controlableRobot != null) {
-			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+			anim06 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
-        if (script_00) {
-            script_00.Idle ();
+        if (anim06) {
+            anim06.Idle ();
         }
 
     }
@@ -428,13 +428,13 @@ void StartWalk () {
     if (humanoid) {
         JustWait (0.01f);
         if (!drivingRobot) {
-        script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+        anim06 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
 		else if (controlableRobot != null) {
-			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+			anim06 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
-        if (script_00) {
-            script_00.Walk ();
+        if (anim06) {
+            anim06.Walk ();
         }
     }
 }
@@ -442,13 +442,13 @@ void StartRun () {
     if (humanoid) {
         JustWait (0.01f);
         if (!drivingRobot) {
-        script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+        anim06 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
         else if ( controlableRobot != null) {
-			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+			anim06 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
-        if (script_00) {
-            script_00.Run ();
+        if (anim06) {
+            anim06.Run ();
         }
     }
 }
@@ -456,14 +456,14 @@ void StartFly () {
     if (humanoid) {
         JustWait (0.01f);
        if (!drivingRobot) {
-        script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+        anim06 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
 		else if (controlableRobot != null) {
-			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+			anim06 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
-        if (script_00) {
+        if (anim06) {
 			
-            script_00.Fly ();
+            anim06.Fly ();
         }
     }
 }
@@ -471,7 +471,7 @@ void StartFlyIdle () {
     if (humanoid) {
         JustWait (0.01f);
         if (!drivingRobot) {
-            script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+            anim06 = GetComponentInChildren<SimpleMove06_Anims>();
         }
         else {
 			// If no robot is found, the avatar's own animations are used, as InitComponents falls
@@ -479,14 +479,14 @@ void StartFlyIdle () {
 			controlableRobot = GameObject.FindGameObjectWithTag("myRobot");
 						if (controlableRobot != null)
 						{
-								script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+								anim06 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 						}
 						else {
-			script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+			anim06 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
 		}
-        if (script_00) {
-            script_00.FlyIdle ();
+        if (anim06) {
+            anim06.FlyIdle ();
         }
     }
 }
@@ -494,13 +494,13 @@ void StartSit () {
     if (humanoid) {
         JustWait (0.01f);
         if (!drivingRobot) {
-        script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+        anim06 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
 		else {
-			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+			anim06 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
-        if (script_00) {
-            script_00.Sit ();
+        if (anim06) {
+            anim06.Sit ();
         }
     }
 }
@@ -520,13 +520,13 @@ void StartSwim () {
     if (humanoid) {
         JustWait (0.01f);
         if (!drivingRobot) {
-        script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+        anim06 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
 		else {
-			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+			anim06 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
-        if (script_00) {
-            script_00.Swim ();
+        if (anim06) {
+            anim06.Swim ();
         }
     }
 }
@@ -534,13 +534,13 @@ void StartSwimIdle () {
     if (humanoid) {
         JustWait (0.01f);
         if (!drivingRobot) {
-        script_00 = GetComponentInChildren<SimpleMove06_Anims>();
+        anim06 = GetComponentInChildren<SimpleMove06_Anims>();
 		}
 		else {
-			script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
+			anim06 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims>();
 		}
-        if (script_00) {
-            script_00.SwimIdle ();
+        if (anim06) {
+            anim06.SwimIdle ();
         }
     }
 }

@@ -28,24 +28,24 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
     private bool seatBusy = false;
     private MAv_UniversalMove_01 mavUnivMove;
     private SimpleMove06_Anims anim06;
-    private WowCamera_232 scrpt;
+    private WowCamera_232 wowCamera;
 
 
     private CharacterController controller;
     private GameObject localPlayer;
     private GameObject vehicle;
-    private GameObject camera_01;
+    private GameObject cam;
 
 
     void Start () {
         // on cherche les elements dont on aura besoin
-        camera_01 = GameObject.FindWithTag ("MainCamera");
+        cam = GameObject.FindWithTag ("MainCamera");
         localPlayer = GameObject.FindWithTag ("Player");
         controller = localPlayer.GetComponent<CharacterController>();
         mavUnivMove = localPlayer.GetComponent<MAv_UniversalMove_01>();
         vehicle = GameObject.FindWithTag ("vehicle");
         
-        scrpt = camera_01.GetComponent<WowCamera_232>();
+        wowCamera = cam.GetComponent<WowCamera_232>();
     }
     
 
@@ -88,8 +88,8 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
                 mavUnivMove.gravityField = false;
             }
             // et on met une zoom-out distance maximum au cas oÃ¹. 
-            if (camera_01 != null) {
-                scrpt.maxDistance = maxCamDistance;
+            if (cam != null) {
+                wowCamera.maxDistance = maxCamDistance;
             }
         }
     }
@@ -109,8 +109,8 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
                     mavUnivMove.gravity = gravityOff;
                     mavUnivMove.gravityField = gravityFieldOff;
                 }
-                if (camera_01 != null) {
-                    scrpt.maxDistance = maxCamDistanceOff;
+                if (cam != null) {
+                    wowCamera.maxDistance = maxCamDistanceOff;
                 }
                 seatBusy = false;
                 StaticSwitches.switchGUI = false;

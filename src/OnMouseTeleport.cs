@@ -50,8 +50,8 @@ public class OnMouseTeleport : MonoBehaviour {
                 yield return new WaitForSeconds(0.05f );
             }
             // Each passenger only replays the camera animation. Passengers are never moved.
-            GameObject[] pas = GameObject.FindGameObjectsWithTag("passenger");
-            foreach (GameObject pa in pas) {
+            GameObject[] passengers = GameObject.FindGameObjectsWithTag("passenger");
+            foreach (GameObject passenger in passengers) {
                 if (cam) {
                     cam.animation.Play();
                 }

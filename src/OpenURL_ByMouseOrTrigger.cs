@@ -83,8 +83,8 @@ public class OpenURL_ByMouseOrTrigger : MonoBehaviour
                 }
                 yield return new WaitForSeconds(0.05f);
             }
-            GameObject[] pas = GameObject.FindGameObjectsWithTag("passenger");
-            foreach (GameObject pa in pas)
+            GameObject[] passengers = GameObject.FindGameObjectsWithTag("passenger");
+            foreach (GameObject passenger in passengers)
             {
                 if (cam)
                 {
