@@ -56,7 +56,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
                 anim06.Lotus();
             }
             else {
-                print (" dans MoveVehicleMonoPlay, pas trouvÃ© SimpleMove06_Anims");
+                print (" dans MoveVehicleMonoPlay, pas trouvé SimpleMove06_Anims");
             }
         }
     }
@@ -72,7 +72,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
             // jajoute le player la ou on peut trouver les anims
             anim06 = localPlayer.GetComponentInChildren<SimpleMove06_Anims>();
                     
-            // du coup, la personne faisant partie du global transform parent, on est bien infusÃ©s, les unes
+            // du coup, la personne faisant partie du global transform parent, on est bien infusés, les unes
             // dans les autres
             vehicle = this.transform.root.gameObject;
             this.transform.root.parent = localPlayer.transform;
@@ -87,7 +87,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
                 mavUnivMove.gravity = 0;
                 mavUnivMove.gravityField = false;
             }
-            // et on met une zoom-out distance maximum au cas oÃ¹. 
+            // et on met une zoom-out distance maximum au cas où. 
             if (cam != null) {
                 wowCamera.maxDistance = maxCamDistance;
             }
